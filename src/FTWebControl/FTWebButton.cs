@@ -1,0 +1,6 @@
+namespace FTWebControl
+{
+    public class FTWebButton : System.Web.UI.WebControls.Button
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace FTWebControl
+{
+    public class FTWebLiteral : System.Web.UI.WebControls.Literal
+    {
+    }
+}
