@@ -29,7 +29,6 @@ namespace FT.TradingBL
         // Black-Scholes-Merton for a European option, the tree for an American one.
         private static double[] Greeks(double spot, double strike, double rate, double yield, double sigma, double time, double sign, bool isAmerican)
         {
-            double sqrtTime = Math.Sqrt(time);
             if (isAmerican)
             {
                 Func<double, double, double> price = (r, s) => BinomialTree(spot, strike, r, yield, s, time, sign)[0];
@@ -38,6 +37,7 @@ namespace FT.TradingBL
                 treeGreeks[5] = (price(rate + 0.01, sigma) - price(rate - 0.01, sigma)) / 2;
                 return treeGreeks;
             }
+            double sqrtTime = Math.Sqrt(time);
             double d1 = (Math.Log(spot / strike) + (rate - yield + sigma * sigma / 2) * time) / (sigma * sqrtTime);
             double d2 = d1 - sigma * sqrtTime;
             double spotDiscounted = spot * Math.Exp(-yield * time);
