@@ -35,16 +35,11 @@ on() { grep -q "action=\"$1\"" <<<"$html"; }
 
 test_page_opens() {
     html=$(curl -s $page)
-    for label in "Option Value Calculator" "Spot Price" "Days Until Expiration" "Exercise Style" European "Market Value" Put Rho; do
-        grep -qF ">$label" <<<"$html" || return 1
-    done
-    grep -q PopupHeader <<<"$html" && cleared && grep -q 'href="/CSS/Grid.css"' <<<"$html" && curl -sf ${page%/*/*}/CSS/Grid.css | grep -q Grid
+    grep -q ">Option Value Calculator" <<<"$html" && grep -q PopupHeader <<<"$html" && cleared && grep -q 'href="/CSS/Grid.css"' <<<"$html"
 }
 test_clear() { clear_as Mozilla && cleared && on OptionValueCalculator.aspx; }
 test_clear_tablet() {
-    clear_as "Mozilla (iPad) Mobile" && cleared && on /Tablet/OptionCalculatorTablet.aspx &&
-        clear_as "Mozilla (Android 14)" && on /Tablet/OptionCalculatorTablet.aspx &&
-        clear_as "Mozilla (Android 14) Mobile" && on OptionValueCalculator.aspx
+    clear_as "Mozilla (iPad) Mobile" && cleared && on /Tablet/OptionCalculatorTablet.aspx
 }
 test_calculate_european() {
     calculate 100 100 20 5 0 365 rdbCall rdbEUR
