@@ -5,7 +5,7 @@ namespace OPTIONCALCLib
     {
         public string CalculateOptionPrice(double dblSpotPrice, double dblStrikePrice, double dblInterestRate, double dblDaysUntilExpiration, double dblVolatility, double dblDividendYield, double dblMarketValue, int intCallOrPut, int intAmerOrEuro)
         {
-            return string.Join("|", new FT.TradingBL.OptionCalc().CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility, dblDividendYield, intCallOrPut, intAmerOrEuro));
+            return string.Join("|", new FT.TradingBL.OptionCalc().CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility, dblDividendYield, dblMarketValue, intCallOrPut, intAmerOrEuro));
         }
     }
 }

@@ -20,10 +20,10 @@ post() {
     for name in "${@:2}"; do args+=(--data-urlencode "$name"); done
     html=$(curl -s -A "$agent" "${args[@]}" $page)
 }
-# spot strike volatility rate yield days, rdbCall or rdbPut, rdbUSD or rdbEUR
+# spot strike volatility rate yield days, rdbCall or rdbPut, rdbUSD or rdbEUR, market value
 calculate() {
     post Mozilla txtSpotPrice=$1 txtStrikePrice=$2 txtVolatility=$3 txtInterestRate=$4 txtDividendYield=$5 \
-        txtDaysUntilExpiration=$6 OptionType=$7 ExerciseStyle=$8 txtMarketValue= btnCalculate=Calculate
+        txtDaysUntilExpiration=$6 OptionType=$7 ExerciseStyle=$8 txtMarketValue=$9 btnCalculate=Calculate
 }
 clear_as() { post "$1" txtSpotPrice=100 OptionType=rdbPut ExerciseStyle=rdbEUR btnClear=Clear; }
 value() { grep -o "id=\"$1\"[^>]*" <<<"$html" | sed -n 's/.*value="\([^"]*\)".*/\1/p'; }
@@ -51,7 +51,8 @@ test_american_put_exercises_early() {
 }
 test_market_value_follows_type() {
     calculate 50 55 35 3 2 90 rdbPut rdbEUR
-    results | awk '{ exit !($1 == 1.6946 && $2 == 6.5352 && $13 == 6.5352) }'
+    results | awk '{ exit !($1 == 1.6946 && $2 == 6.5352 && $13 == 6.5352) }' &&
+        calculate 100 100 "" 5 0 365 rdbPut rdbEUR 5.5735 && [ "$(results | cut -d' ' -f2,9)" = "5.5735 0.3752" ]
 }
 test_blank_rate_and_yield_are_0() {
     calculate 100 100 20 "" "" 365 rdbCall rdbEUR

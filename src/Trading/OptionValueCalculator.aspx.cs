@@ -160,7 +160,7 @@ public partial class OptionValueCalculator : FT.BasePage
             // The result array is read by position: indexes 0 to 11 alternate call and put values
             // for theoretical value, delta, gamma, theta, vega and rho, and index 12 is the market
             // value.
-            strArrCalculatedValues = objOptionCalc.CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility, dblDividendYield, intCallOrPut, intAmerOrEuro);
+            strArrCalculatedValues = objOptionCalc.CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility, dblDividendYield, dblMarketValue, intCallOrPut, intAmerOrEuro);
 
              if (strArrCalculatedValues != null)
              {
@@ -192,7 +192,7 @@ public partial class OptionValueCalculator : FT.BasePage
     }
 
     /// <summary>
-    /// Calls the OPTIONCALCLib component, which also takes the market value, and splits its
+    /// Calls the OPTIONCALCLib component and splits its
     /// pipe-delimited reply into the same positional array. It returns null if the call or the
     /// split throws.
     /// </summary>

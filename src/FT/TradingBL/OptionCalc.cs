@@ -10,12 +10,19 @@ namespace FT.TradingBL
         /// Rates and volatility in percent. Returns call and put in turn for value, delta, gamma, theta, vega
         /// and rho, then the value of the type chosen.
         /// </summary>
-        public string[] CalculateOptionPrice(double dblSpotPrice, double dblStrikePrice, double dblInterestRate, double dblDaysUntilExpiration, double dblVolatility, double dblDividendYield, int intCallOrPut, int intAmerOrEuro)
+        public string[] CalculateOptionPrice(double dblSpotPrice, double dblStrikePrice, double dblInterestRate, double dblDaysUntilExpiration, double dblVolatility, double dblDividendYield, double dblMarketValue, int intCallOrPut, int intAmerOrEuro)
         {
             string[] strArrValues = new string[13];
+            Func<double, int, double[]> greeksAt = (sigma, i) => Greeks(dblSpotPrice, dblStrikePrice, dblInterestRate / 100, dblDividendYield / 100, sigma / 100, dblDaysUntilExpiration / 365, i == 0 ? 1 : -1, intAmerOrEuro == 0);
+            // No volatility: the one at which the type chosen is worth the market value, by bisection up to 1000%.
+            for (double low = 0, high = dblVolatility == 0 && dblMarketValue > 0 ? 1000 : 0; high - low > 1e-6; )
+            {
+                dblVolatility = (low + high) / 2;
+                if (greeksAt(dblVolatility, intCallOrPut)[0] > dblMarketValue) high = dblVolatility; else low = dblVolatility;
+            }
             for (int i = 0; i < 2; i++)
             {
-                double[] greeks = Greeks(dblSpotPrice, dblStrikePrice, dblInterestRate / 100, dblDividendYield / 100, dblVolatility / 100, dblDaysUntilExpiration / 365, i == 0 ? 1 : -1, intAmerOrEuro == 0);
+                double[] greeks = greeksAt(dblVolatility, i);
                 for (int j = 0; j < 6; j++)
                 {
                     strArrValues[2 * j + i] = greeks[j].ToString("#0.0000");
