@@ -181,9 +181,9 @@ public partial class OptionValueCalculator : FT.BasePage
                 // yield field shows as 0 after a successful calculation.
                 txtInterestRate.Value = dblInterestRate.ToString().Trim();
                 txtDividendYield.Value = dblDividendYield.ToString().Trim();
+                // The market value is shown with four decimals, so 2.5 is displayed as "2.5000".
+                txtMarketValue.Value = Convert.ToDouble(strArrCalculatedValues[12]).ToString("#0.0000");
              }
-             // The market value is shown with four decimals, so 2.5 is displayed as "2.5000".
-             txtMarketValue.Value = Convert.ToDouble(strArrCalculatedValues[12]).ToString("#0.0000");
         }
         catch (Exception ex)
         {
