@@ -202,13 +202,10 @@ public partial class OptionValueCalculator : FT.BasePage
         try
         {
            
-            char chDelimiter = Convert.ToChar("|");
-
             OPTIONCALCLib.OptionCalculatorClass objCls = new OPTIONCALCLib.OptionCalculatorClass();
             string strCalculatedValues = objCls.CalculateOptionPrice(dblSpotPrice, dblStrikePrice, dblInterestRate, dblDaysUntilExpiration, dblVolatility, dblDividendYield, dblMarketValue, intCallOrPut, intAmerOrEuro);
             // An empty reply yields a one-element array, not null.
-            string[] strArrCalculatedValues = strCalculatedValues.Split(chDelimiter);
-            return strArrCalculatedValues;
+            return strCalculatedValues.Split('|');
         }
         catch (Exception ex)
         {
